@@ -90,5 +90,23 @@ public partial class RMScript : RandomMap
     public RMScript()
         : base()
     {
+        terrainList["Greek Rocky"] = new TerrainData
+        {
+            baseMix = "greek_rocky_mix",
+            cliffType = "GreekCliff",
+            waterType = "GreekLake",
+            forestType = "GreekPineForest",
+            stragglerTreeType = "TreePine",
+            grassBladesType = "GrassBlades",
+            region = TerrainPickerRegionType.Mediterranean
+        };
+        animalList[TerrainPickerRegionType.Mediterranean] = new AnimalCollective
+        {
+            huntableType = "Deer",
+            predatorType = "Wolf",
+            dangerousType = "Boar",
+            suggestedPredatorNum = 3,
+            suggestedDangerousTypeNum = 2
+        };
     }
 }
