@@ -435,11 +435,11 @@ public partial class RMScript : RandomMap {
 		Constraint deerTreeConstraint = new TypeDistanceConstraint("deer vs tree", "tree", 6.0f);
 		deerTreeConstraint.SetBufferDistance(10.0f);
 		
-		Constraint animalcConstraint = new TypeDistanceConstraint("predator vs predator", predatorType, 80.0f);
-		Constraint animalcConstraint2 = new ClassDistanceConstraint("predator vs forest", forestClass, 10.0f);
+		Constraint predatorConstraint = new TypeDistanceConstraint("predator vs predator", predatorType, 80.0f);
+		Constraint predatorForestConstraint = new ClassDistanceConstraint("predator vs forest", forestClass, 10.0f);
 
 		Constraint dangerConstraint = new TypeDistanceConstraint("dangerous vs dangerous", dangerousType, 60.0f);
-		Constraint dangerConstraint2 = new ClassDistanceConstraint("dangerous vs forest", forestClass, 10.0f);
+		Constraint dangerForestConstraint = new ClassDistanceConstraint("dangerous vs forest", forestClass, 10.0f);
 
 
 		// Players
@@ -493,33 +493,33 @@ public partial class RMScript : RandomMap {
 		
 		// Only the west lake joins waterClass, so anything that keeps away from that class sees
 		// the west lake but not this one.
-		Area wl = new Area("east lake");
-		wl.SetSize(0.04f, 0.04f);
-		wl.SetWaterType(waterType);
-		wl.SetBaseHeight(4);
-		wl.AddConstraint(avoidAll);
-		wl.AddConstraint(questTargetConstraint);
-		wl.SetLocation(0.75f, 0.25f);
-		wl.SetCoherence(0.4f);
+		Area eastLake = new Area("east lake");
+		eastLake.SetSize(0.04f, 0.04f);
+		eastLake.SetWaterType(waterType);
+		eastLake.SetBaseHeight(4);
+		eastLake.AddConstraint(avoidAll);
+		eastLake.AddConstraint(questTargetConstraint);
+		eastLake.SetLocation(0.75f, 0.25f);
+		eastLake.SetCoherence(0.4f);
 		// A lake that cannot be built under its constraints is skipped without a warning; the fish
-		// placed into wl and elb below then have no lake to go into.
-		wl.SetWarnFailure(false);
-		wl.Build();
+		// placed into eastLake and westLake below then have no lake to go into.
+		eastLake.SetWarnFailure(false);
+		eastLake.Build();
 		
-		Area elb = new Area("west lake");
-		elb.SetSize(0.04f, 0.04f);
-		elb.SetWaterType(waterType);
-		elb.SetBaseHeight(4);
-		elb.AddToClass(waterClass);
-		elb.AddConstraint(avoidAll);
-		elb.AddConstraint(questTargetConstraint);
+		Area westLake = new Area("west lake");
+		westLake.SetSize(0.04f, 0.04f);
+		westLake.SetWaterType(waterType);
+		westLake.SetBaseHeight(4);
+		westLake.AddToClass(waterClass);
+		westLake.AddConstraint(avoidAll);
+		westLake.AddConstraint(questTargetConstraint);
 		// Only the west lake and the cliffs may leave the world circle; the east lake still obeys
 		// it.
-		elb.SetObeyWorldCircleConstraint(false);
-		elb.SetLocation(0.25f, 0.75f);
-		elb.SetCoherence(0.4f);
-		elb.SetWarnFailure(false);
-		elb.Build();
+		westLake.SetObeyWorldCircleConstraint(false);
+		westLake.SetLocation(0.25f, 0.75f);
+		westLake.SetCoherence(0.4f);
+		westLake.SetWarnFailure(false);
+		westLake.Build();
 		
 		// Cliffs
 		
@@ -709,13 +709,13 @@ public partial class RMScript : RandomMap {
 		
 		// deer
 		SetStatusText("",0.83f);
-		int herdsNum = RandInt(6,8);
+		int herdSize = RandInt(6,8);
 		// The loop starts at 1, so it places 6*m_MapSizeMultiplier - 1 herds, for example 5 when
-		// the multiplier is 1. herdsNum is drawn once, before the loop, so every herd has the same
+		// the multiplier is 1. herdSize is drawn once, before the loop, so every herd has the same
 		// size.
 		for (int i = 1; i < 6*m_MapSizeMultiplier; i++)
 		{
-			GenericHuntingArea hunt = new GenericHuntingArea(region, huntableType, herdsNum);
+			GenericHuntingArea hunt = new GenericHuntingArea(region, huntableType, herdSize);
 			hunt.MainArea.AddConstraint(questTargetConstraint);
 			hunt.MainArea.AddConstraint(deerConstraint);
 			hunt.MainArea.AddConstraint(deerGoldConstraint);
@@ -733,20 +733,20 @@ public partial class RMScript : RandomMap {
 		SetStatusText("",0.86f);
 		
 		
-		int herdssNum = -1;
+		int predatorNum = -1;
 		ObjectDef animal = new ObjectDef("predator");
 		
 		// The predator group size is drawn once, before the placement, so every predator group
 		// placed below has the same size, from 1 up to suggestedPredatorNum.
-		herdssNum = RandInt(1,suggestedPredatorNum);
-		animal.AddItem(predatorType, herdssNum, 4.0f);
+		predatorNum = RandInt(1,suggestedPredatorNum);
+		animal.AddItem(predatorType, predatorNum, 4.0f);
 		animal.SetMinDistance(0.0f);
 		animal.SetMaxDistance(XFractionToMeters(0.5f));
 		animal.AddConstraint(avoidAll);
 		animal.AddConstraint(avoidWater);
 		animal.AddConstraint(cliffConstraint);
-		animal.AddConstraint(animalcConstraint);
-		animal.AddConstraint(animalcConstraint2);
+		animal.AddConstraint(predatorConstraint);
+		animal.AddConstraint(predatorForestConstraint);
 		animal.AddConstraint(questTargetFarConstraint);
 		animal.PlaceAtLoc(0, 0.5f, 0.5f, 2*m_MapSizeMultiplier);
 		
@@ -755,28 +755,28 @@ public partial class RMScript : RandomMap {
 		
 		SetStatusText("",0.89f);
 		
-		ObjectDef andlgr = new ObjectDef("dangerous");
+		ObjectDef dangerous = new ObjectDef("dangerous");
 		
-		andlgr.AddItem(dangerousType, suggestedDangerousTypeNum, 4.0f);
+		dangerous.AddItem(dangerousType, suggestedDangerousTypeNum, 4.0f);
 		
-		andlgr.SetMinDistance(0.0f);
-		andlgr.SetMaxDistance(XFractionToMeters(0.5f));
-		andlgr.AddConstraint(avoidAll);
-		andlgr.AddConstraint(avoidWater);
-		andlgr.AddConstraint(cliffConstraint);
+		dangerous.SetMinDistance(0.0f);
+		dangerous.SetMaxDistance(XFractionToMeters(0.5f));
+		dangerous.AddConstraint(avoidAll);
+		dangerous.AddConstraint(avoidWater);
+		dangerous.AddConstraint(cliffConstraint);
 		
 		// Dangerous animals, like berries, keep 20m from player areas; predators do not use this
 		// constraint.
-		andlgr.AddConstraint(playerConstraint);
-		andlgr.AddConstraint(dangerConstraint);
-		andlgr.AddConstraint(dangerConstraint2);
-		andlgr.AddConstraint(questTargetConstraint);
+		dangerous.AddConstraint(playerConstraint);
+		dangerous.AddConstraint(dangerConstraint);
+		dangerous.AddConstraint(dangerForestConstraint);
+		dangerous.AddConstraint(questTargetConstraint);
 		
 		// Starting at 1 gives 3*m_MapSizeMultiplier - 1 separate placements of one group each, for
 		// example 2 when the multiplier is 1.
 		for (int i = 1; i < 3*m_MapSizeMultiplier; i++)
 		{
-			andlgr.PlaceAtLoc(0, 0.5f, 0.5f, 1);
+			dangerous.PlaceAtLoc(0, 0.5f, 0.5f, 1);
 		}
 		
 		
@@ -819,7 +819,7 @@ public partial class RMScript : RandomMap {
 		efish.AddConstraint(fishConstraint);
 		efish.AddConstraint(landConstraint);
 		efish.AddConstraint(questTargetConstraint);
-		efish.PlaceInArea(0, wl, 2*m_MapSizeMultiplier);
+		efish.PlaceInArea(0, eastLake, 2*m_MapSizeMultiplier);
 		
 		ObjectDef wfish = new ObjectDef("west fish");
 		wfish.AddItem("Resource_Fish", 1, 0.0f);
@@ -828,7 +828,7 @@ public partial class RMScript : RandomMap {
 		wfish.AddConstraint(fishConstraint);
 		wfish.AddConstraint(landConstraint);
 		wfish.AddConstraint(questTargetConstraint);
-		wfish.PlaceInArea(0, elb, 2*m_MapSizeMultiplier);
+		wfish.PlaceInArea(0, westLake, 2*m_MapSizeMultiplier);
 
 		SetStatusText("",0.98f);
 
