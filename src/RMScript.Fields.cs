@@ -88,7 +88,6 @@ public partial class RMScript : RandomMap
     int m_MapSizeMultiplierL = 4;
 
     public RMScript()
-        : base()
     {
         terrainList["Greek Rocky"] = new TerrainData
         {

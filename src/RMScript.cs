@@ -733,12 +733,11 @@ public partial class RMScript : RandomMap {
 		SetStatusText("",0.86f);
 		
 		
-		int predatorNum = -1;
 		ObjectDef animal = new ObjectDef("predator");
 		
 		// The predator group size is drawn once, before the placement, so every predator group
 		// placed below has the same size, from 1 up to suggestedPredatorNum.
-		predatorNum = RandInt(1,suggestedPredatorNum);
+		int predatorNum = RandInt(1,suggestedPredatorNum);
 		animal.AddItem(predatorType, predatorNum, 4.0f);
 		animal.SetMinDistance(0.0f);
 		animal.SetMaxDistance(XFractionToMeters(0.5f));
@@ -781,11 +780,10 @@ public partial class RMScript : RandomMap {
 		
 		
 		SetStatusText("",0.92f);
-		int berryNum = -1;
 		ObjectDef b = new ObjectDef("BerryBush");
 		// berryNum counts groups of 4 bushes, so a multiplier of 1 asks for 16 bushes. Each group
 		// must be 35m from any other bush and 20m from player areas.
-		berryNum = 4*m_MapSizeMultiplier;
+		int berryNum = 4*m_MapSizeMultiplier;
 		b.AddItem("BerryBush", 4, 3.0f);
 		b.SetMinDistance(0.0f);
 		b.SetMaxDistance(XFractionToMeters(0.5f));
